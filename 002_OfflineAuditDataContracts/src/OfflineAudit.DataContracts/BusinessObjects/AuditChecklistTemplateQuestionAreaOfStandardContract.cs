@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace OfflineAudit.DataContracts.BusinessObjects
+{
+    [DataContract]
+    public class AuditChecklistTemplateQuestionAreaOfStandardContract
+    {
+        [DataMember]
+        public int AreaOfStandardID { get; set; }
+
+        [DataMember]
+        public string StandardName { get; set; }
+
+        [DataMember]
+        public string StandardDescription { get; set; }
+    }
+}
