@@ -1,0 +1,14 @@
+using System.Runtime.Serialization;
+
+namespace OfflineAudit.DataContracts.BusinessObjects
+{
+    [DataContract]
+    public enum AttachmentTypeContract
+    {
+        [EnumMember]
+        File,
+
+        [EnumMember]
+        Link
+    }
+}

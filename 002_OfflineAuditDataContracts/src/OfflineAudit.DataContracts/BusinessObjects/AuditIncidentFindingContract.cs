@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace OfflineAudit.DataContracts.BusinessObjects
+{
+    [DataContract]
+    public class AuditIncidentFindingContract
+    {
+        [DataMember]
+        public int ID { get; set; }
+
+        [DataMember]
+        public int? ChecklistQuestionID { get; set; }
+
+        [DataMember]
+        public string Details { get; set; }
+
+        [DataMember]
+        public int? SourceTypeID { get; set; }
+
+        [DataMember]
+        public int? SeverityID { get; set; }
+    }
+}

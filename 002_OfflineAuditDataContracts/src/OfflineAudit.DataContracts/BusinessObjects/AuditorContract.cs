@@ -1,0 +1,14 @@
+using System.Runtime.Serialization;
+
+namespace OfflineAudit.DataContracts.BusinessObjects
+{
+    [DataContract]
+    public class AuditorContract
+    {
+        [DataMember]
+        public int PersonID { get; set; }
+
+        [DataMember]
+        public string Note { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Runtime.Serialization;
+
+namespace OfflineAudit.DataContracts.BusinessObjects
+{
+    [DataContract]
+    public class ProductServiceContract
+    {
+        [DataMember]
+        public int ID { get; set; }
+
+        [DataMember]
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Runtime.Serialization;
+
+namespace OfflineAudit.DataContracts.AuditService
+{
+    [DataContract]
+    public class RiskContract : IRiskRegisterContract
+    {
+        [DataMember]
+        public int ID { get; set; }
+
+        [DataMember]
+        public string Name { get; set; }
+
+        [DataMember]
+        public RiskRegisterObjectTypeContract ObjectType { get; set; }
+
+        [DataMember]
+        public int? ParentID { get; set; }
+    }
+}
