@@ -1,0 +1,9 @@
+namespace Alsavia.SQL.Elements
+{
+  public enum Operator
+  {
+    Equal,
+    Like,
+    Within
+  }
+}

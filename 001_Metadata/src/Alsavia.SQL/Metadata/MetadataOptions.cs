@@ -1,0 +1,11 @@
+using System;
+
+namespace Alsavia.SQL.Metadata
+{
+  [Flags]
+  public enum MetadataOptions
+  {
+    None = 0,
+    UserInterfaceOnly = 1
+  }
+}
