@@ -121,7 +121,7 @@ INSERT INTO ""PersonRelatedPerson"" VALUES (1, 2);";
 
       metadata.DeleteOccurrenceModule();
 
-      Assert.Empty(new[] { "Occurrence", "UIElement", "FieldCategory", "ListRegister", "ReferenceListItem" }.Where(metadata.Tables.ContainsKey));
+      Assert.DoesNotContain(metadata.Tables.Keys, new[] { "Occurrence", "UIElement", "FieldCategory", "ListRegister", "ReferenceListItem" }.Contains);
       Assert.True(metadata.Tables.ContainsKey("Person"));
     }
 
