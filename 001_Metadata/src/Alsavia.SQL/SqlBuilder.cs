@@ -6,10 +6,9 @@ namespace Alsavia.SQL
   {
     private readonly StringBuilder mText = new StringBuilder();
 
-    internal SqlBuilder Append(string text)
+    internal void Append(string text)
     {
       mText.Append(text);
-      return this;
     }
 
     public override string ToString()
