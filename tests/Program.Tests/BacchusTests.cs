@@ -63,6 +63,8 @@ INSERT INTO ""PersonRelatedPerson"" VALUES (1, 2);";
       Assert.Same(tables["Person"]["Email1"], tables["Person"]["Email"]);
       Assert.Equal(14, tables["ROAuditLogEntry"].Columns.Values.Distinct().Count());
       Assert.Same(tables["ActivityOutcome"], tables["ActivityItem"]["OutcomeID"].ReferenceTable);
+      var scope = tables["AuditScopeItem"];
+      Assert.Equal(("ItemID", scope["ItemID"].SqlType), (scope["DepartmentID"].ColumnName, scope["DepartmentID"].SqlType));
       Assert.True(tables["Occurrence"].Columns.ContainsKey("f1"));
 
       Assert.False(BacchusMetadata.Init(mConnectionString + ";Database=no_such_database"));

@@ -46,7 +46,7 @@ namespace Alsavia.SQL.Metadata
 
     public void AddForeignKey(string referenceTableKey, string columnKey)
     {
-      Table.Columns[columnKey] = new Column(Table, ColumnName);
+      Table.Columns[columnKey] = (Column)MemberwiseClone();
       Table.AddForeignKey(referenceTableKey, columnKey);
     }
   }
