@@ -7,6 +7,7 @@ if ! ls /usr/lib/postgresql/*/bin/pg_ctl >/dev/null 2>&1; then
   apt-get update
   DEBIAN_FRONTEND=noninteractive apt-get install -y postgresql
 fi
+pgrep -u postgres -x postgres >/dev/null || rm -f /var/run/postgresql/.s.PGSQL.*.lock
 service postgresql start
 export PGOPTIONS=--client-min-messages=warning
 psql() { runuser -u postgres -- psql -v ON_ERROR_STOP=1 -q "$@"; }
