@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Runtime;
 using System.Runtime.Serialization;
-using OfflineAudit.DataContracts.BusinessObjects;
 using OfflineAudit.DataContracts.AuditService;
 
 namespace OfflineAudit.DataContracts.BusinessObjects
