@@ -121,9 +121,8 @@ namespace Alsavia.SQL.Bacchus
         "Validator"
       };
 
-      for (var i = 0; i < keysToRemove.Length; i++)
+      foreach (var keyToRemove in keysToRemove)
       {
-        var keyToRemove = keysToRemove[i];
         RemoveTableKey(keyToRemove);
       }
     }
@@ -475,22 +474,19 @@ namespace Alsavia.SQL.Bacchus
     {
       foreach (var searchableColumn in searchableColumns)
       {
-        var isStaticColumn = IsStaticColumn(searchableColumn, listID);
-
-        if (isStaticColumn)
+        if (IsStaticColumn(searchableColumn, listID))
         {
           continue;
         }
 
         var table = Tables["ReferenceListItem"];
-        var exists = table.Columns.ContainsKey(searchableColumn);
 
-        if (exists)
+        if (table.Columns.ContainsKey(searchableColumn))
         {
           continue;
         }
 
-        var column = Tables["ReferenceListItem"].AddNewColumn(searchableColumn);        
+        var column = table.AddNewColumn(searchableColumn);
         column.ParentKey = "AdditionalColumns";
         column.SqlType = "nvarchar(max)";
         column.CaptionOverride = searchableColumn;
