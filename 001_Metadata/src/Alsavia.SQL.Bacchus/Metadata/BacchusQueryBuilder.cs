@@ -64,14 +64,11 @@ namespace Alsavia.SQL.Bacchus
 
     protected override void WriteExpressionTerm(SqlBuilder s, Expression expression, Term term)
     {
-      if (expression[0].IsLookup && term is Constant)
+      if (expression[0].IsLookup && term is Constant constTerm)
       {
-        var constTerm = (Constant)term;
-        var value = constTerm.Value;
-
-        if (value is int)
+        if (constTerm.Value is int value)
         {
-          constTerm.Value = TranslateToken((int)value);
+          constTerm.Value = TranslateToken(value);
         }
       }
       
